@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+    using System;
+
+    /// <summary>
+    /// Event data carrying the custom native template ad that raised the event.
+    /// </summary>
+    public class CustomNativeEventArgs : EventArgs
+    {
+        public CustomNativeTemplateAd nativeAd { get; set; }
+    }
+}
