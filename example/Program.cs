@@ -67,7 +67,7 @@ public static class Program
     }
 
     static GameObject Find(string name) =>
-        Engine.Objects.LastOrDefault(o => o.name == name) ?? throw new ArgumentException("no object named " + name);
+        Scenes.Named(name) ?? throw new ArgumentException("no object named " + name);
 
     /// <summary>Runs the action and prints the objects turned on or off, changed texts, light and arrows.</summary>
     static void Show(Action action)
@@ -87,7 +87,8 @@ public static class Program
                 Console.WriteLine(go.name + ": " + (now.text ?? "(text removed)"));
         }
         foreach (var go in before.Keys.Where(go => !after.ContainsKey(go) && before[go].on)) Console.WriteLine("- " + go.name);
-        if (Light() != light && Light() != null) Console.WriteLine("light " + Light());
+        string nowLight = Light();
+        if (nowLight != light && nowLight != null) Console.WriteLine("light " + nowLight);
         var nowArrows = Arrows();
         foreach (var t in nowArrows.Except(arrows)) Console.WriteLine("arrow + " + t);
         foreach (var t in arrows.Except(nowArrows)) Console.WriteLine("arrow - " + t);

@@ -72,7 +72,11 @@ public static class Scenes
         return go.AddComponent<T>();
     }
 
-    static T Find<T>() where T : Component => Engine.Objects.Select(o => o.GetComponent<T>()).Last(c => c != null);
+    /// <summary>The newest live object of that name (a kept one may share it), or null.</summary>
+    public static GameObject Named(string name) => Engine.Objects.LastOrDefault(o => o.name == name);
+
+    /// <summary>The newest live component of that type.</summary>
+    public static T Find<T>() where T : Component => Engine.Objects.Select(o => o.GetComponent<T>()).Last(c => c != null);
 
     /// <summary>A field the inspector shows: public, or private and marked SerializeField.</summary>
     public static FieldInfo Field(object script, string name)
@@ -108,7 +112,7 @@ public static class Scenes
             asset.name = name;
             return asset;
         }
-        var go = Engine.Objects.LastOrDefault(o => o.name == name);
+        var go = Named(name);
         if (go == null)
         {
             go = new GameObject(name);

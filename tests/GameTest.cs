@@ -33,11 +33,11 @@ public abstract class GameTest : IDisposable
         Engine.LoadScene(scene);
     }
 
-    protected static GameObject Obj(string name) => Engine.Objects.Last(o => o.name == name);
+    protected static GameObject Obj(string name) => Scenes.Named(name);
 
     protected static bool On(string name) => Obj(name).activeSelf;
 
-    protected static T Get<T>() where T : Component => Engine.Objects.Select(o => o.GetComponent<T>()).Last(c => c != null);
+    protected static T Get<T>() where T : Component => Scenes.Find<T>();
 
     protected static string[] Arrows => Get<OffScreenIndicator>().targets.Select(t => t.name).ToArray();
 }
