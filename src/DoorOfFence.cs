@@ -23,8 +23,8 @@ public class DoorOfFence : MonoBehaviour
     {
         DoorAnim.GetComponent<Animator>().enabled = true;
         StartAnimBool = true;
-        // Each call starts its own coroutine, and nothing stops one already running. Two quick
-        // calls leave two timers that both disable the Animator.
+        // A new request stops the timer of the last one, so only its own 0.95 s disables the Animator.
+        StopAllCoroutines();
         StartCoroutine(magic());
     }
 
@@ -32,6 +32,7 @@ public class DoorOfFence : MonoBehaviour
     {
         DoorAnim.GetComponent<Animator>().enabled = true;
         StartAnimBool = false;
+        StopAllCoroutines();
         StartCoroutine(magic());
     }
 
@@ -45,17 +46,17 @@ public class DoorOfFence : MonoBehaviour
         // The Animator is switched off 0.95 s after the call, so the clip must finish within that
         // time or it freezes part way.
         yield return new WaitForSeconds(0.95f);
-        // Both branches disable the Animator and only invert the flag. After OpenDoor it ends
-        // false, after CloseDoor it ends true.
+        // Both branches disable the Animator and keep the flag: true after OpenDoor, false after
+        // CloseDoor.
         if (StartAnimBool)
         {
             DoorAnim.GetComponent<Animator>().enabled = false;
-            StartAnimBool = false;
+            StartAnimBool = true;
         }
         else
         {
             DoorAnim.GetComponent<Animator>().enabled = false;
-            StartAnimBool = true;
+            StartAnimBool = false;
         }
     }
 }

@@ -152,13 +152,13 @@ public class MainMenuButton : MonoBehaviour
     }
 
     /// <summary>
-    /// DeleteAll wipes every stored preference, including "Reset", so only the level stored next
-    /// survives.
+    /// Deleting "HutObjectives" makes Gameplay start as a first run and zero every stage key;
+    /// "Reset" and the other stored preferences stay.
     /// </summary>
     public void NewGameOnClickPlay(int levelNumber)
     {
         clickenabler.PlayOneShot(Click);
-        PlayerPrefs.DeleteAll();
+        PlayerPrefs.DeleteKey("HutObjectives");
         PrefsManager.setCurrentLevel(levelNumber);
         loading.GetComponent<Loading>().LoadLevel("Gameplay",0.8f);
     }

@@ -32,6 +32,7 @@ public class facebook : MonoBehaviour
 
     public void btnNo()
     {
+        MainMenuButton.mainManuBtnInstance.ManuPanel.SetActive(true);
         gameObject.SetActive(false);
     }
 
@@ -87,17 +88,17 @@ public class facebook : MonoBehaviour
     /// </summary>
     private bool checkPackageAppIsPresent(string package)
     {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
         // Flag 0 asks for the plain package list. The scan is linear, so its cost grows with the
         // number of installed apps.
-        AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        using AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
         int num = appList.Call<int>("size");
 
         for (int i = 0; i < num; i++)
         {
-            AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
+            using AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
             string packageNew = appInfo.Get<string>("packageName");
             if (packageNew.CompareTo(package) == 0)
             {

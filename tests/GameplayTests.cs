@@ -234,6 +234,14 @@ public class GameplayTests : GameTest
         Assert.True(animator.enabled);
         Engine.Wait(1f);
         Assert.False(animator.enabled);
+
+        Get<DoorOfFence>().OpenDoor();
+        Engine.Wait(0.5f);
+        Get<DoorOfFence>().CloseDoor();
+        Engine.Wait(0.5f);
+        Assert.True(animator.enabled);
+        Engine.Wait(0.5f);
+        Assert.False(animator.enabled);
     }
 
     [Fact]

@@ -19,9 +19,12 @@ public class MenuTests : GameTest
         Assert.False(On("playbtn"));
         Assert.True(On("continuebtn") && On("newplaybtn"));
 
+        PlayerPrefs.SetString("Version", "1.0");
         Menu.NewGameOnClickPlay(1);
         Start("MainMenu");
-        Assert.True(On("playbtn"));
+        Assert.False(On("playbtn"));
+        Assert.True(On("continuebtn") && On("newplaybtn"));
+        Assert.Equal("1.0", PlayerPrefs.GetString("Version"));
     }
 
     [Fact]
@@ -46,6 +49,7 @@ public class MenuTests : GameTest
     public void NewGameWipesSavedProgress()
     {
         PlayerPrefs.SetInt("HutObjectives", 1);
+        PlayerPrefs.SetInt("FireObjectives", 1);
         Start("MainMenu");
         Menu.NewGameOnClickPlay(3);
         Engine.Wait(1f);
@@ -53,6 +57,7 @@ public class MenuTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("CurrentLevel"));
         Assert.True(On("StartCam"));
         Assert.True(On("AllObjectives[4]"));
+        Assert.Equal(0, PlayerPrefs.GetInt("FireObjectives"));
     }
 
     [Fact]
@@ -143,6 +148,7 @@ public class MenuTests : GameTest
         Assert.Equal(opened, said.ToString().Split('\n').Where(l => l.StartsWith("open")).SingleOrDefault()?.Trim() ?? "");
         Get<facebook>().btnNo();
         Assert.False(On("popupFacebook"));
+        Assert.True(On("ManuPanel"));
     }
 
     [Fact]

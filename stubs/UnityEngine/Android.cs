@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         readonly object value;
 
@@ -23,6 +23,8 @@ namespace UnityEngine
             };
             return (T)result;
         }
+
+        public void Dispose() { }
 
         public T Get<T>(string fieldName) => fieldName == "packageName" ? (T)value : throw new NotSupportedException(fieldName);
     }
