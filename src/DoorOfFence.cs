@@ -25,7 +25,7 @@ public class DoorOfFence : MonoBehaviour
         StartAnimBool = true;
         // A new request stops the timer of the last one, so only its own 0.95 s disables the Animator.
         StopAllCoroutines();
-        StartCoroutine(magic());
+        StartCoroutine(DisableAnimatorAfterDelay());
     }
 
     public void CloseDoor()
@@ -33,7 +33,7 @@ public class DoorOfFence : MonoBehaviour
         DoorAnim.GetComponent<Animator>().enabled = true;
         StartAnimBool = false;
         StopAllCoroutines();
-        StartCoroutine(magic());
+        StartCoroutine(DisableAnimatorAfterDelay());
     }
 
     public void AgainOpenDoor()
@@ -41,7 +41,7 @@ public class DoorOfFence : MonoBehaviour
 
     }
 
-    IEnumerator magic()
+    IEnumerator DisableAnimatorAfterDelay()
     {
         // The Animator is switched off 0.95 s after the call, so the clip must finish within that
         // time or it freezes part way.
