@@ -286,9 +286,9 @@ public class GameStateManager : MonoBehaviour
             RealFenceAroundHut.SetActive(true);
             Debug.Log("night");
 
-            // This branch calls changelightYolo, while the live fire transition in NightTime calls
+            // This branch calls changelightAtOnce, while the live fire transition in NightTime calls
             // changelight with the same colour index 0.
-            LightsPerLevel.instanceOfLight.changelightYolo(LightsPerLevel.instanceOfLight._colors[0]);
+            LightsPerLevel.instanceOfLight.changelightAtOnce(LightsPerLevel.instanceOfLight._colors[0]);
         }
         else if (PlayerPrefs.GetInt("HutObjectives") == 1)
         {

@@ -27,7 +27,7 @@ public class LightsPerLevel : MonoBehaviour
         StartCoroutine(Fade(colour));
     }
 
-    public void changelightYolo(Color colour)
+    public void changelightAtOnce(Color colour)
     {
         StopAllCoroutines();
         sceneLight.color = colour;
