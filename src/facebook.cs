@@ -88,19 +88,19 @@ public class facebook : MonoBehaviour
     /// </summary>
     private bool checkPackageAppIsPresent(string package)
     {
-        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         using AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
         // Flag 0 asks for the plain package list. The scan is linear, so its cost grows with the
         // number of installed apps.
         using AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
-        int num = appList.Call<int>("size");
+        int packageCount = appList.Call<int>("size");
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < packageCount; i++)
         {
             using AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
-            string packageNew = appInfo.Get<string>("packageName");
-            if (packageNew.CompareTo(package) == 0)
+            string packageName = appInfo.Get<string>("packageName");
+            if (packageName.CompareTo(package) == 0)
             {
                 return true;
             }
