@@ -100,7 +100,7 @@ public class GameStateManager : MonoBehaviour
     public GameObject EndCam;
     public GameObject MainCam;
 
-    bool counterAnim = false;
+    bool introFinished = false;
 
     public GameObject switchbtn;
     public GameObject othersbtn;
@@ -168,13 +168,13 @@ public class GameStateManager : MonoBehaviour
             PlayerPrefs.SetInt("Shotgun", 0);
             PlayerPrefs.SetInt("Axe", 0);
             PlayerPrefs.SetInt("CheckGun", 0);
-            counterAnim = false;
+            introFinished = false;
             StartCam.SetActive(true);
             weaponCounter = 0;
         }
         else
         {
-            counterAnim = true;
+            introFinished = true;
             MainCam.SetActive(true);
         }
 
@@ -313,9 +313,9 @@ public class GameStateManager : MonoBehaviour
         {
             shotgun.SetActive(false);
         }
-        // Only when counterAnim is set, i.e. on later runs or after PlayStartAgain, does the main
+        // Only when introFinished is set, i.e. on later runs or after PlayStartAgain, does the main
         // UI appear after 3.5 s and the pop-up after 5.5 s.
-        if (counterAnim)
+        if (introFinished)
         {
             StartCoroutine(UIMainEnabler());
             StartCoroutine(PopUps());
@@ -856,12 +856,12 @@ public class GameStateManager : MonoBehaviour
 
 
     /// <summary>
-    /// Ends the intro camera and reruns Start with counterAnim set, which resets all counters and
+    /// Ends the intro camera and reruns Start with introFinished set, which resets all counters and
     /// queues the UI and pop-up coroutines.
     /// </summary>
     public void PlayStartAgain()
     {
-        counterAnim = true;
+        introFinished = true;
         StartCam.SetActive(false);
         MainCam.SetActive(true);
         Start();
