@@ -46,17 +46,8 @@ public class DoorOfFence : MonoBehaviour
         // The Animator is switched off 0.95 s after the call, so the clip must finish within that
         // time or it freezes part way.
         yield return new WaitForSeconds(0.95f);
-        // Both branches disable the Animator and keep the flag: true after OpenDoor, false after
+        // The flag keeps the direction of the last request: true after OpenDoor, false after
         // CloseDoor.
-        if (StartAnimBool)
-        {
-            DoorAnim.GetComponent<Animator>().enabled = false;
-            StartAnimBool = true;
-        }
-        else
-        {
-            DoorAnim.GetComponent<Animator>().enabled = false;
-            StartAnimBool = false;
-        }
+        DoorAnim.GetComponent<Animator>().enabled = false;
     }
 }
